@@ -13,11 +13,14 @@ namespace ScriptTable
            var conn = new SqlConnectionInfo();
 
             ServerConnection connection = new ServerConnection("Test");
-            // CaptureSql makes SMO collect generated statements instead of sending them, so
-            // nothing here runs against the server.
+            // CaptureSql makes SMO collect generated statements instead of sending them; with
+            // offline mode below, nothing here runs against the server.
             connection.SqlExecutionModes = SqlExecutionModes.CaptureSql;
+            connection.ServerVersion = new ServerVersion(16, 0);
+            connection.TrueName = "Test";
 
             Server svr = new Server(connection);
+            (svr as ISfcHasConnection).ConnectionContext.Mode = SfcConnectionContextMode.Offline;
             // The database and table exist only as in-memory objects; Script() builds their
             // creation text from these definitions.
             Database db = new Database(svr, "Test");
